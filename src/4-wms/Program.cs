@@ -1,0 +1,9 @@
+namespace WMS
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+        }
+    }
+}
