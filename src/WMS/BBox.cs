@@ -1,6 +1,6 @@
 using System;
 
-namespace WMS
+namespace Library
 {
     public class BBox
     {
@@ -33,11 +33,11 @@ namespace WMS
             if (Double.IsNaN(_maxY)) return true;
             return false;
         }
-        public System.Windows.Point MinPoint
+        public System.Windows.Point Min
         {
             get { return new System.Windows.Point(_minX,_minY); }
         }
-        public System.Windows.Point MaxPoint
+        public System.Windows.Point Max
         {
             get { return new System.Windows.Point(_maxX,_maxY); }
         }
@@ -61,10 +61,22 @@ namespace WMS
             if (Double.IsNaN(_maxY)) _maxY = px.Y;
             else if (px.Y > _maxY) _maxY = px.Y;
         }
+        public void SetMinX(double x) { _minX = x; }
+        public void SetMaxX(double x) { _maxX = x; }
+        public void SetMinY(double y) { _minY = y; }
+        public void SetMaxY(double y) { _maxY = y; }
+        /// <summary>
+        /// ramka istnieje, ma wszystkie wspolrzedne i niezerowy obszar
+        /// </summary>
+        public static bool IsValid(BBox bbox)
+        {
+            if (bbox == null || bbox.IsNull()) return false;
+            return bbox.Width > 0 && bbox.Height > 0;
+        }
         internal void Union(BBox bbox)
         {
-            Add(bbox.MinPoint);
-            Add(bbox.MaxPoint);
+            Add(bbox.Min);
+            Add(bbox.Max);
         }
 
     }

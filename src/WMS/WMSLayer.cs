@@ -1,6 +1,7 @@
 using Library;
 using System;
 using System.Linq;
+using System.Windows;
 
 namespace WMS
 {

@@ -2,6 +2,7 @@ using Library;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows;
 
 namespace WMS
 {

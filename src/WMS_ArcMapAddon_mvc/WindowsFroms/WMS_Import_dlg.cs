@@ -21,7 +21,7 @@ namespace WMS.Dialogs
         private Library.Controls.FileLocalizator mapLocalizator;
         private IContainer components;
         private Button Insert_btn;
-        protected WMS_Importer inAreaImporter;
+        protected WMS_Importer inAreaImporter = new WMS_Importer();
         private Button InsertArea_btn;
 
         private WMSCapabilities model = new WMSCapabilities();
@@ -143,8 +143,8 @@ namespace WMS.Dialogs
             datas.Display(Adress, capabilities.Layers.Titles);
             imageFormat.Display(capabilities);
 
-            this.range.Range = WMS_RangeReader.Range(capabilities, CRC);
             this.crc.Display(capabilities.CRS.Projections, capabilities.CRS.DefaultProjection);
+            this.range.Range = WMS_RangeReader.Range(capabilities, CRC);
 
         }
 
@@ -207,7 +207,7 @@ namespace WMS.Dialogs
 
         private WMSCoordinates crs()
         {
-            string crs = this.CRC;
+            var crs = this.CRC;
             WMSEPSG_fixed coordinates = new WMSEPSG_fixed(model.Version, crs);
             return coordinates;
         }

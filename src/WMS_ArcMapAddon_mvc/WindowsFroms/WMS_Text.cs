@@ -42,7 +42,7 @@ namespace WMS
         {
             try
             {
-                Assembly LP_dll = Assembly.UnsafeLoadFrom(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\WMS_LP.dll");
+                Assembly LP_dll = Assembly.UnsafeLoadFrom(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "WMS_LP.dll"));
                 resourceManager = new ResourceManager("LP.Properties.Resources", LP_dll);
             }
             catch (Exception e)

@@ -2,8 +2,6 @@ namespace WMS.Model
 {
     using GIS;
     using GIS.Model;
-    using Errors;
-    using LP.LIB.Szansa.Model;
 
     public class MockWMSServersRepository : IServersRepository
     {

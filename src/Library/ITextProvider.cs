@@ -1,0 +1,10 @@
+namespace Library
+{
+    /// <summary>
+    /// dostarcza teksty interfejsu wg identyfikatora
+    /// </summary>
+    public interface ITextProvider
+    {
+        string get(string ID);
+    }
+}
