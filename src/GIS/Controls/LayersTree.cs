@@ -16,7 +16,7 @@ namespace GIS.Controls
 
         public LayersTree(ITextProvider texts) : base(texts, "IDS_GIS_Datas_group", 400)
         {
-            layers_tree = Add(new TreeView(), "layers_tree", 6, 18, 491, AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+            layers_tree = Add(new TreeView(), "layers_tree", 6, 18, 471, AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
             layers_tree.Height = 374;
             layers_tree.CheckBoxes = true;
             layers_tree.AfterCheck += (s, e) => NodeChecked?.Invoke(this, new DataEventArgs(Data()));

@@ -18,7 +18,7 @@ namespace GIS.Controls
 
         public ServerSelector(ITextProvider texts) : base(texts, "IDS_GIS_Servers_group", 50)
         {
-            servers_list = Add(new ComboBox(), "servers_list", 6, 18, 403, AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
+            servers_list = Add(new ComboBox(), "servers_list", 6, 18, 385, AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             connect_btn = Add(new Button(), "connect_btn", 415, 17, 82, AnchorStyles.Top | AnchorStyles.Right);
             connect_btn.Text = texts.get("IDS_GIS_Servers_btn");
             connect_btn.Click += new EventHandler(Connect_Click);

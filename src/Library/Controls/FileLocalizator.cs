@@ -64,7 +64,7 @@ namespace Library.Controls
             this.path_edit.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.path_edit.Location = new System.Drawing.Point(6, 17);
             this.path_edit.Name = "path_edit";
-            this.path_edit.Size = new System.Drawing.Size(446, 20);
+            this.path_edit.Size = new System.Drawing.Size(440, 20);
             //
             // browse_btn
             //
