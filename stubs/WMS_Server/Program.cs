@@ -116,7 +116,6 @@ namespace WMS_Server
             var ogc = XNamespace.Get("http://www.opengis.net/ogc");
             var report = new XDocument(new XElement(ogc + "ServiceExceptionReport", new XAttribute("version", "1.3.0"),
                 new XElement(ogc + "ServiceException", new XAttribute("code", code), message)));
-            Console.WriteLine(code + ": " + message);
             Send(context, "text/xml", Encoding.UTF8.GetBytes(report.ToString()));
         }
 
