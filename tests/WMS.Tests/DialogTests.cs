@@ -69,7 +69,7 @@ namespace WMS.Tests
         }
 
         [Fact]
-        public void Insert_refuses_an_empty_width_and_downloads_the_map()
+        public void Insert_refuses_an_empty_width_and_downloads_the_map_and_its_area()
         {
             using (var dlg = Connected())
             {
@@ -82,6 +82,9 @@ namespace WMS.Tests
                 Find<Button>(dlg, "Insert_btn").PerformClick();
                 using (var map = Image.FromFile(Directory.GetFiles(maps, "*.png").Single()))
                     Assert.Equal(new Size(500, 291), map.Size);
+
+                Find<Button>(dlg, "InsertArea_btn").PerformClick();
+                Assert.Equal(2, Directory.GetFiles(maps, "*.png").Length);
             }
         }
 
