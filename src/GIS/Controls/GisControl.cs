@@ -8,8 +8,8 @@ namespace GIS.Controls
     /// </summary>
     public abstract class GisControl : UserControl
     {
-        protected ITextProvider _texts;
-        protected GroupBox group = new GroupBox();
+        private ITextProvider _texts;
+        private GroupBox group = new GroupBox();
         private ErrorProvider errorProvider = new ErrorProvider();
 
         protected GisControl(ITextProvider texts, string groupID, int height)

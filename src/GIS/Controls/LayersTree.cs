@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Library;
+using WMS;
 
 namespace GIS.Controls
 {
@@ -36,11 +37,7 @@ namespace GIS.Controls
         /// </summary>
         public List<string> Data()
         {
-            var result = new List<string>();
-            if (layers_tree.Nodes.Count == 0) return result;
-            foreach (TreeNode node in layers_tree.Nodes[0].Nodes)
-                if (node.Checked) result.Add(node.Text);
-            return result;
+            return layers_tree.GetLayers();
         }
 
         public bool IsValidData()
