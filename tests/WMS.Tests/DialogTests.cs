@@ -1,6 +1,9 @@
+using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DotSpatial.Projections;
 using GIS;
@@ -86,6 +89,42 @@ namespace WMS.Tests
                 Find<Button>(dlg, "InsertArea_btn").PerformClick();
                 Assert.Equal(2, Directory.GetFiles(maps, "*.png").Length);
             }
+        }
+
+        class ListPrinter : Printer
+        {
+            public readonly List<string> Lines = new List<string>();
+            public override void Print(string msg) { Lines.Add(msg); }
+        }
+
+        [Fact]
+        public void Choosing_another_CRS_converts_the_range_and_the_map_asks_for_it()
+        {
+            var printer = new ListPrinter();
+            WMSPrinter._printer = printer;
+            try
+            {
+                using (var dlg = Connected())
+                {
+                    var crc = Find<ComboBox>(dlg, "crc_list");
+                    crc.SelectedItem = "EPSG:2180";
+                    var range = Range(dlg).Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+                    Assert.All(new[] { range[0], range[2] }, x => Assert.InRange(x, 140000, 880000));
+                    Assert.All(new[] { range[1], range[3] }, y => Assert.InRange(y, 130000, 790000));
+
+                    Find<Button>(dlg, "Insert_btn").PerformClick();
+                    Assert.Single(Directory.GetFiles(maps, "*.png"));
+                    var bbox = Regex.Match(printer.Lines.Last(), "CRS=EPSG:2180&BBOX=([^&]*)").Groups[1].Value.Split(',');
+                    Assert.All(bbox, v => Assert.InRange(double.Parse(v, CultureInfo.InvariantCulture), 130000, 880000));
+
+                    // zasieg bledny zostaje bez zmian
+                    Find<TextBox>(dlg, "minX_edit").Text = "";
+                    var invalid = Range(dlg);
+                    crc.SelectedItem = "EPSG:3857";
+                    Assert.Equal(invalid, Range(dlg));
+                }
+            }
+            finally { WMSPrinter._printer = null; }
         }
 
         [Fact]

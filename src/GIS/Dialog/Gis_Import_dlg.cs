@@ -52,6 +52,7 @@ namespace GIS.Dialog
 
             crc.Display(_projections, _activeProjection);
             gisServers.ServerSelected += OnServerSelected;
+            crc.CRCChanged += OnCRCChanged;
             InitLabels();
         }
 
@@ -62,6 +63,14 @@ namespace GIS.Dialog
 
         protected virtual void OnServerSelected(object sender, ServerEventArgs e)
         {
+        }
+
+        /// <summary>
+        /// przelicza zasieg do nowo wybranego odwzorowania; pusty lub bledny zostaje
+        /// </summary>
+        private void OnCRCChanged(ProjectionInfo from, ProjectionInfo to)
+        {
+            if (BBox.IsValid(range.Bbox)) range.Range = GIS.CRC.BBoxConverter.Convert(range.Bbox, from, to);
         }
 
         /// <summary>
