@@ -142,8 +142,9 @@ namespace WMS
                     }
                     if (layer.Name.Length > 0)
                         Capabilities.Layers.Add(layer);
+                    encodeLayer(xlayer);//warstwy zagnieżdżone w grupie
                 }
-                if (label == "CRS")
+                if (label == "CRS" && el.Parent == null)//CRS tylko z warstwy głównej
                 {
                     var val = line.Value;
                     var crs1 = new WGS84(Capabilities.Version);
