@@ -74,6 +74,11 @@ namespace WMS.Tests
         [Fact]
         public void Insert_refuses_an_empty_width_and_downloads_the_map_and_its_area()
         {
+            using (var notConnected = new WMS_Import_dlg(new WMS_Text(), new WMSServers(server.ServersFile(), WmsServerFixture.NewFolder(), null), maps, new Projections(), null))
+            {
+                notConnected.Show();
+                Find<Button>(notConnected, "InsertArea_btn").PerformClick();
+            }
             using (var dlg = Connected())
             {
                 var width = Find<RichTextBox>(dlg, "width_edit");

@@ -46,6 +46,10 @@ namespace WMS.Tests
             importer = new WMS_Importer(selected, WmsServerFixture.NewFolder());
             importer.Evaluate();
             Assert.Equal(WMS_Importer.Status.NotInitializedYet, importer.Result);
+
+            Assert.False(new WMS_SelectedParams().IsInitialized());
+            selected.Capabilities.Server = null;
+            Assert.False(selected.Validate());
         }
 
         [Fact]

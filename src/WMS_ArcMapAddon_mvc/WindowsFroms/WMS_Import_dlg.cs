@@ -246,7 +246,7 @@ namespace WMS.Dialogs
 
         private void InsertInRange()
         {
-            if (inAreaImporter == null) return;
+            if (inAreaImporter == null || validateForInsertMap() == false) return;
             inAreaImporter.SetParams(SelectedParams(), this.MapsLocalization);
             inAreaImporter.Evaluate();
         }

@@ -16,7 +16,7 @@ namespace WMS
         public BBox Range { get; set; }
         public bool Validate()
         {
-            if (string.IsNullOrEmpty(Server.ToString()))
+            if (string.IsNullOrEmpty(Capabilities?.Server?.ToString()))
                 return false;
 
             if (Layers == null)
