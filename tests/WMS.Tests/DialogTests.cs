@@ -27,12 +27,18 @@ namespace WMS.Tests
             return (T)dlg.Controls.Find(name, true).Single();
         }
 
-        WMS_Import_dlg Connected()
+        WMS_Import_dlg Shown()
         {
             var puwg1992 = ProjectionInfo.FromEpsgCode(2180);
             var projections = new Projections { puwg1992, ProjectionInfo.FromEpsgCode(4326) };
             var dlg = new WMS_Import_dlg(new WMS_Text(), new WMSServers(server.ServersFile(), WmsServerFixture.NewFolder(), null), maps, projections, puwg1992);
             dlg.Show();
+            return dlg;
+        }
+
+        WMS_Import_dlg Connected()
+        {
+            var dlg = Shown();
             Assert.Equal("EPSG:2180", Find<ComboBox>(dlg, "crc_list").Text);
             Find<Button>(dlg, "connect_btn").PerformClick();
             return dlg;
@@ -74,11 +80,8 @@ namespace WMS.Tests
         [Fact]
         public void Insert_refuses_an_empty_width_and_downloads_the_map_and_its_area()
         {
-            using (var notConnected = new WMS_Import_dlg(new WMS_Text(), new WMSServers(server.ServersFile(), WmsServerFixture.NewFolder(), null), maps, new Projections(), null))
-            {
-                notConnected.Show();
+            using (var notConnected = Shown())
                 Find<Button>(notConnected, "InsertArea_btn").PerformClick();
-            }
             using (var dlg = Connected())
             {
                 var width = Find<RichTextBox>(dlg, "width_edit");
