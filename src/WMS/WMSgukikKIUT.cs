@@ -1,9 +1,0 @@
-namespace WMS
-{
-    public class WMSgukikKIUT : WMSServer
-    {
-        public WMSgukikKIUT() : base("https://integracja02.gugik.gov.pl/cgi-bin/KrajowaIntegracjaUzbrojeniaTerenu_24")
-        {
-        }
-    }
-}
