@@ -64,8 +64,7 @@ namespace WMS
                 var titles = new List<string>();
                 for (int i = 0; i < _CRSs.Count; i++)
                 {
-                    var layer = _CRSs[i];
-                    titles.Add(layer.Value());
+                    titles.Add(_CRSs[i].Value());
                 }
                 return titles;
             }

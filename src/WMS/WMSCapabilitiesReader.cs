@@ -88,13 +88,11 @@ namespace WMS
                 var label = line.Name.LocalName;
                 if (label == "MaxWidth")
                 {
-                    var val = line.Value;
-                    Capabilities.Width = new WMSParam_Txt(label, val);
+                    Capabilities.Width = new WMSParam_Txt(label, line.Value);
                 }
                 if (label == "MaxHeight")
                 {
-                    var val = line.Value;
-                    Capabilities.Height = new WMSParam_Txt(label, val);
+                    Capabilities.Height = new WMSParam_Txt(label, line.Value);
                 }
                 if(label== "Title")
                 {
@@ -118,8 +116,7 @@ namespace WMS
                     {
                         if (el_.Name.LocalName == "Name")
                         {
-                            var layerName = el_.Value;
-                            layer.Name = layerName;
+                            layer.Name = el_.Value;
                         }
                         if (el_.Name.LocalName == "Title")
                             layer.Title = el_.Value;
@@ -129,15 +126,14 @@ namespace WMS
                             {
                                 if (el2.Name.LocalName == "Name")
                                 {
-                                    var style = new WMSStyle(el2.Value);
-                                    layer.Styles.Add(style);
+                                    layer.Styles.Add(new WMSStyle(el2.Value));
 
                                 }
                             }
                         }
                         else if (el_.Name.LocalName == "EX_GeographicBoundingBox")
                         {
-                            encodeBBox(el_, ref layer);
+                            encodeBBox(el_, layer);
                         }
                     }
                     if (layer.Name.Length > 0)
@@ -162,7 +158,7 @@ namespace WMS
             }
         }
 
-        private void encodeBBox(XElement xlayer, ref WMSLayer layer)
+        private void encodeBBox(XElement xlayer, WMSLayer layer)
         {
             BBox bbox = new BBox(0, 0, 0, 0);
             System.Globalization.CultureInfo provider = System.Globalization.CultureInfo.InvariantCulture;

@@ -24,13 +24,11 @@ namespace WMS
         string _epsg;
         public WMSEPSG_fixed(WMSVersion v, string epsg) : base(v)
         {
-            epsg = epsg.Replace(Tag(), "");
-            _epsg = epsg;
+            _epsg = epsg.Replace(Tag(), "");
         }
         public WMSEPSG_fixed(WMSVersion v, DotSpatial.Projections.ProjectionInfo epsg) : base(v)
         {
-            string epsg_string = epsg.AuthorityCode.ToString();
-            _epsg = epsg_string;
+            _epsg = epsg.AuthorityCode.ToString();
         }
         public override string EPSG() => _epsg;
     }

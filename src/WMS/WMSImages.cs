@@ -78,8 +78,7 @@ namespace WMS
                 var titles = new List<string>();
                 for (int i = 0; i < _images.Count; i++)
                 {
-                    var layer = _images[i];
-                    titles.Add(layer.Value());
+                    titles.Add(_images[i].Value());
                 }
                 return titles;
             }

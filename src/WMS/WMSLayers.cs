@@ -132,8 +132,7 @@ namespace WMS
                 var titles = new List<string>();
                 for (int i = 0; i < _layers.Count; i++)
                 {
-                    var layer = _layers[i];
-                    titles.Add(layer.Name);
+                    titles.Add(_layers[i].Name);
                 }
                 return titles;
             }
@@ -168,8 +167,7 @@ namespace WMS
             BBox res = new BBox();
             foreach (var l in _layers)
             {
-                var layer = l.size;
-                res.Union(layer);
+                res.Union(l.size);
             }
             return res;
         }

@@ -32,8 +32,7 @@ namespace WMS
         {
             get
             {
-                var adapter = new WMSCapabilitiesReader();
-                return adapter.Load(_client.Targetpath) as WMSCapabilities;
+                return new WMSCapabilitiesReader().Load(_client.Targetpath) as WMSCapabilities;
             }
         }
 

@@ -74,8 +74,7 @@ namespace WMS.Dialogs
 
         private void InitIcon()
         {
-            Icon icon = System.Drawing.Icon.FromHandle(Properties.Resources.wms_32.GetHicon());
-            this.Icon = icon;
+            this.Icon = System.Drawing.Icon.FromHandle(Properties.Resources.wms_32.GetHicon());
         }
 
         private void InitLayerSelectedEvent()
@@ -85,8 +84,7 @@ namespace WMS.Dialogs
 
         private void OnLayerSelected(object sender, DataEventArgs e)
         {
-            BBox range = WMS_RangeReader.Range(model, e.LayerNames, CRC);
-            this.range.Range = range;
+            this.range.Range = WMS_RangeReader.Range(model, e.LayerNames, CRC);
         }
 
         public string MapsLocalization
@@ -197,19 +195,14 @@ namespace WMS.Dialogs
 
         private WMSLayers layers()
         {
-            List<string> selectedLayersNams = datas.Data();
-            WMSLayers selected = model.Layers.Select(selectedLayersNams);
-
-            return selected;
+            return model.Layers.Select(datas.Data());
         }
 
         private WMSStyles styles() { return layers().GetStyles(); }
 
         private WMSCoordinates crs()
         {
-            var crs = this.CRC;
-            WMSEPSG_fixed coordinates = new WMSEPSG_fixed(model.Version, crs);
-            return coordinates;
+            return new WMSEPSG_fixed(model.Version, this.CRC);
         }
 
         private WMSImage image() { return imageFormat.Image; }
@@ -220,7 +213,7 @@ namespace WMS.Dialogs
         {
             try
             {
-                WMS_SelectedParams selectedParams = new WMS_SelectedParams()
+                return new WMS_SelectedParams()
                 {
                     Layers = layers(),
                     Styles = styles(),
@@ -230,7 +223,6 @@ namespace WMS.Dialogs
                     Capabilities = this.model
 
                 };
-                return selectedParams;
             }
             catch (SystemException e)
             {

@@ -54,8 +54,7 @@ namespace WMS
             {
                 using (System.Net.WebClient client = new System.Net.WebClient())
                 {
-                    WMSRequest request = Request;
-                    client.DownloadFile(request.URI(), map.RasterPath);
+                    client.DownloadFile(Request.URI(), map.RasterPath);
                 }
             }
             catch (SystemException e)
@@ -94,8 +93,7 @@ namespace WMS
 
         private WMSBBox wmsBBox()
         {
-            WMSVersion version = this.version();
-            return new WMSBBox(Range, version);
+            return new WMSBBox(Range, version());
         }
 
         private void DownloadComplete()

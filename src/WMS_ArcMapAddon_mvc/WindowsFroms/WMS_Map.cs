@@ -47,7 +47,7 @@ namespace WMS
                     {
                         if (reader.Name == "ServiceException")
                         {
-                            XNode node = XNode.ReadFrom(reader);
+                            XNode.ReadFrom(reader);
                             break;
                         }
                     }

@@ -15,8 +15,7 @@ namespace WMS
 
         internal static string Get(string ID)
         {
-            WMS_Text wms_Text = new WMS_Text();
-            return wms_Text.get(ID);
+            return new WMS_Text().get(ID);
         }
 
         public string get(string ID)

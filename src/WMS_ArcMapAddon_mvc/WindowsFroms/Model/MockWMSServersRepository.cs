@@ -33,7 +33,7 @@ namespace WMS.Model
 
         public IGisDataConfig Load(string path)
         {
-            return ((IGisCapabilitiesReader)new WMSCapabilitiesReader()).Load(path);
+            return new WMSCapabilitiesReader().Load(path);
         }
     }
 

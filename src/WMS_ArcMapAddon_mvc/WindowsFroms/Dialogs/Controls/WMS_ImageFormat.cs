@@ -27,10 +27,8 @@ namespace WMS.Dialogs.Controls
                 WMSImage image = WMSImageFactory.Create(ImageFormats_list.Text);
                 try
                 {
-                    string width_string = width_edit.Text;
-                    image.W = Convert.ToInt32(width_string);
-                    string height_string = height_edit.Text;
-                    image.H = Convert.ToInt32(height_string);
+                    image.W = Convert.ToInt32(width_edit.Text);
+                    image.H = Convert.ToInt32(height_edit.Text);
                     return image;
                 }
                 catch (SystemException)
@@ -128,8 +126,7 @@ namespace WMS.Dialogs.Controls
         {
             get
             {
-                System.Globalization.NumberFormatInfo format = new System.Globalization.NumberFormatInfo();
-                return format;
+                return new System.Globalization.NumberFormatInfo();
             }
         }
 
