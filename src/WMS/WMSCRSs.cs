@@ -47,15 +47,15 @@ namespace WMS
         {
             get
             {
-                foreach (WMSCoordinates layer in _CRSs)
-                    if (layer.Value().Equals(key, StringComparison.InvariantCultureIgnoreCase))
-                        return layer;
+                foreach (WMSCoordinates crs in _CRSs)
+                    if (crs.Value().Equals(key, StringComparison.InvariantCultureIgnoreCase))
+                        return crs;
                 throw new KeyNotFoundException();
             }
         }
-        public void Add(WMSCoordinates layer)
+        public void Add(WMSCoordinates crs)
         {
-            _CRSs.Add(layer);
+            _CRSs.Add(crs);
         }
         public List<string> Names
         {

@@ -41,9 +41,9 @@ namespace WMS
                 throw new KeyNotFoundException();
             }
         }
-        public void Add(WMSImage layer)
+        public void Add(WMSImage image)
         {
-            _images.Add(layer);
+            _images.Add(image);
         }
         public WMSImages() : base()
         {

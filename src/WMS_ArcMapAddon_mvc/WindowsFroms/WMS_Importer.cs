@@ -26,15 +26,15 @@ namespace WMS
             Result = Status.NotInitializedYet;
         }
 
-        public WMS_Importer(WMS_SelectedParams wMS_SelectedParams, string mapsLocalization)
+        public WMS_Importer(WMS_SelectedParams selectedParams, string mapsLocalization)
         {
             Result = Status.NotInitializedYet;
-            SetParams(wMS_SelectedParams, mapsLocalization);
+            SetParams(selectedParams, mapsLocalization);
         }
 
-        public void SetParams(WMS_SelectedParams wMS_SelectedParams, string mapsLocalization)
+        public void SetParams(WMS_SelectedParams selectedParams, string mapsLocalization)
         {
-            _wmsparams = wMS_SelectedParams;
+            _wmsparams = selectedParams;
             map = new WMS_Map(mapsLocalization, _wmsparams.Image.Extension());
         }
 
